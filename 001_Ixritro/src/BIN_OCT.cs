@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Ixritro
+{
+    /// <summary>
+    /// Converts binary tokens to octal, three bits per digit. Returns "#fFe" for null or blank
+    /// input and "#fFp" for a non-binary token.
+    /// </summary>
+    public class BIN_OCT
+    {
+        readonly static Dictionary<string, string> boDictionary =
+            new Dictionary<string, string>()
+        {
+                {"000", "0"}, {"001", "1"}, {"010", "2"}, {"011", "3"},
+                {"100", "4"}, {"101", "5"}, {"110", "6"}, {"111", "7"}
+        };
+
+        public string BO(string val)
+        {
+
+            if (val != null)
+            {
+                string cleanString = Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
+                if (cleanString != "")
+                {
+                  
+                    string[] splitStr = cleanString.Split(' ');
+                    List<string> returnList = new List<string>();
+
+                    foreach (string str in splitStr)
+                    {
+                        string mystr = str;
+                        bool flag = false;
+                        // A leading '-' followed by a binary digit marks a negative token, and
+                        // every dash in it is then removed.
+                        if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
+                        {
+                            string check_char = mystr[mystr.LastIndexOf("-") + 1].ToString();
+                            if (Regex.IsMatch(check_char, @"^[01]+$"))
+                            {
+                                while (mystr.Contains("-"))
+                                {
+                                    mystr = mystr.Replace("-", string.Empty);
+                                }
+                                flag = true;
+                            }
+                        }
+
+                        if (Regex.IsMatch(mystr, @"^[01]+$"))
+                        {
+                            // Left-pads to a multiple of three bits. For example "1010" becomes
+                            // "001010", which splits into "001" and "010" and gives "12".
+                            while ((mystr.Length % 3) != 0)
+                            {
+                                mystr = mystr.Insert(0, "0");
+                            }
+                            List<string> tempList = new List<string>();
+                            for (int i = 0; i < mystr.Length; i = i + 3)
+                            {
+                                string str2 = mystr.Substring(i, 3);
+                                tempList.Add(str2);
+                            }
+                            
+                            string mystr2 = "";
+                            foreach (string tempStr in tempList)
+                            {
+                                try
+                                {
+                                    // Slices are always three binary characters, so the lookup
+                                    // always finds a key.
+                                    mystr2 = mystr2 + boDictionary[tempStr.Trim()];
+
+                                }
+                                catch (KeyNotFoundException)
+                                {
+                                    return "#fFp";
+                                }
+                            }
+                            // Removes leading zeros but leaves a single "0" for an all-zero input.
+                            while(mystr2[0] == '0' && mystr2.Length > 1)
+                            {
+                                mystr2 = mystr2.Remove(0, 1);
+                            }
+                            if (flag)
+                            {
+                                returnList.Add(" -");
+                                returnList.Add(mystr2.ToString());
+                            }
+                            else
+                            {
+                                returnList.Add(" ");
+                                returnList.Add(mystr2.ToString());
+                            }
+                        }
+                        else
+                        {
+                            return "#fFp";
+                        }
+                    }
+                    // Spaces added with each value separate the results; Trim removes the first
+                    // one.
+                    return string.Join("", returnList).Trim();
+
+                }
+                else {
+                    return "#fFe";
+                }
+            }
+            else {
+                return "#fFe";
+            }
+        }
+    }
+}

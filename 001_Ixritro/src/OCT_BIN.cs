@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+
+namespace Ixritro
+{
+    /// <summary>
+    /// Converts whitespace-separated octal tokens to binary, three bits per octal digit, keeping a
+    /// leading minus sign.
+    /// </summary>
+    public class OCT_BIN
+    {
+        /// <summary>
+        /// Each octal digit maps to exactly three bits, so concatenating entries gives the binary
+        /// form directly, e.g. "17" becomes "001" + "111".
+        /// </summary>
+        private static readonly Dictionary<char, string> obDictionary = new Dictionary<char, string>()
+        {
+                { '0', "000" },
+                { '1', "001" },
+                { '2', "010" },
+                { '3', "011" },
+                { '4', "100" },
+                { '5', "101" },
+                { '6', "110" },
+                { '7', "111" }
+
+        };
+
+        public string OB(string val)
+        {
+            if (val != null)
+            {
+                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                // Runs of spaces collapse to one so the later split on a single space yields no
+                // empty tokens.
+                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
+                valIrr = valIrr.Trim();
+
+                if (valIrr != "")
+                {
+                    string[] vtArray = valIrr.Split(' ');
+                    List<string> resultBuilder = new List<string>();
+                    foreach (string vt in vtArray)
+                    {
+                        string vtS = vt;
+                        bool isNeg = false;
+                        // A token counts as negative only when its sole '-' is the first character
+                        // and a digit follows, e.g. "-17"; "1-7" stays as it is and fails the
+                        // digit check.
+                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        {
+                            if (System.Text.RegularExpressions.Regex.IsMatch(vtS[vtS.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
+                            {
+                                while (vtS.Contains("-"))
+                                {
+                                    vtS = vtS.Replace("-", string.Empty);
+                                }
+                                isNeg = true;
+                            }
+                        }
+
+                        // Any token that is not purely octal digits aborts the whole conversion
+                        // with "#fFp" rather than skipping that token.
+                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        {
+
+                            char[] vtArrayArray = vtS.ToCharArray();
+
+                            string perByter = "";
+
+                            foreach (char obChr in vtArrayArray)
+                            {
+                                try
+                                {
+                                    perByter += obDictionary[obChr];
+                                }
+                                catch (KeyNotFoundException)
+                                {
+                                    return "#fFp";
+                                }
+                            }
+                            // Strip leading zeros but keep at least one digit, so "0" gives "0"
+                            // and "17" gives "1111".
+                            while (perByter[0] == '0' && perByter.Length > 1)
+                            {
+                                perByter = perByter.Remove(0, 1);
+                            }
+
+                            if (isNeg)
+                            {
+                                // Each token is prefixed with a space or " -" and the final Trim
+                                // removes only the first one.
+                                resultBuilder.Add(" -");
+                                resultBuilder.Add(perByter.ToString());
+                            }
+                            else
+                            {
+                                resultBuilder.Add(" ");
+                                resultBuilder.Add(perByter.ToString());
+                            }
+                        }
+                        else
+                        {
+                            return "#fFp";
+                        }
+                    }
+                    return String.Join("", resultBuilder).Trim();
+                }
+                else
+                {
+                    return "#fFe";
+                }
+            }
+            else
+            {
+                return "#fFe";
+            }
+        }
+
+    }
+}

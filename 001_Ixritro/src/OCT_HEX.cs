@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+
+namespace Ixritro
+{
+    /// <summary>
+    /// Converts whitespace-separated octal tokens to uppercase hexadecimal, going through a
+    /// BigInteger value.
+    /// </summary>
+    public class OCT_HEX
+    {
+        public string OH(string val)
+        {
+            if (val != null)
+            {
+                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
+                valIrr = valIrr.Trim();
+
+                if (valIrr != "")
+                {
+                    string[] vtArray = valIrr.Split(' ');
+                    List<string> resultBuilder = new List<string>();
+                    foreach (string vt in vtArray)
+                    {
+                        string vtS = vt;
+                        bool isNeg = false;
+                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        {
+                            if (System.Text.RegularExpressions.Regex.IsMatch(vtS[vtS.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
+                            {
+                                while (vtS.Contains("-"))
+                                {
+                                    vtS = vtS.Replace("-", string.Empty);
+                                }
+                                isNeg = true;
+                            }
+                        }
+
+                        // Reversed so the digit at index i carries weight 8^i.
+                        vtS = new string(vtS.Reverse().ToArray());
+                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        {
+                            BigInteger buffer = 0;
+                            for(int i = 0; i < vtS.Length; i++)
+                            {
+                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(vtS[i].ToString()), BigInteger.Pow(8, i));
+                                buffer = BigInteger.Add(buffer, subBuffer);
+                            }
+
+                            // The seed space ends up after the digits because each new digit is
+                            // inserted in front; it becomes the separator before the next token.
+                            string hexBuilder = " ";
+                            // A value of zero skips the loop, so "0" yields only the separator and
+                            // no digit.
+                            while (buffer > 0)
+                            {
+                                // Digits come out least significant first, hence Insert at
+                                // position 0; e.g. 255 gives 15 then 15, producing "FF ".
+                                BigInteger num = buffer % 16;
+                                buffer /= 16;
+                                switch (num.ToString())
+                                {
+                                    case "10":
+                                        hexBuilder = hexBuilder.Insert(0, "A");
+                                        break;
+                                    case "11":
+                                        hexBuilder = hexBuilder.Insert(0, "B");
+                                        break;
+                                    case "12":
+                                        hexBuilder = hexBuilder.Insert(0, "C");
+                                        break;
+                                    case "13":
+                                        hexBuilder = hexBuilder.Insert(0, "D");
+                                        break;
+                                    case "14":
+                                        hexBuilder = hexBuilder.Insert(0, "E");
+                                        break;
+                                    case "15":
+                                        hexBuilder = hexBuilder.Insert(0, "F");
+                                        break;
+                                    default:
+                                        hexBuilder = hexBuilder.Insert(0, num.ToString());
+                                        break;
+                                }
+                            }
+
+                            // The minus goes straight before the digits because the separator sits
+                            // after each token, not before it.
+                            if (isNeg)
+                            {
+                                resultBuilder.Add("-");
+                                resultBuilder.Add(hexBuilder);
+                            }
+                            else
+                            {
+                                resultBuilder.Add(hexBuilder);
+                            }
+                        }
+                        else
+                        {
+                            return "#fFp";
+                        }
+                    }
+                    // Trim removes the trailing separator left by the last token.
+                    return String.Join("", resultBuilder).Trim();
+                }
+                else
+                {
+                    return "#fFe";
+                }
+            }
+            else
+            {
+                return "#fFe";
+            }
+        }
+
+    }
+}

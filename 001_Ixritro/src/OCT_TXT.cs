@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+
+namespace Ixritro
+{
+    /// <summary>
+    /// Converts each octal token to the character with that UTF-16 code; negatives are rejected.
+    /// </summary>
+    public class OCT_TXT
+    {
+        public string OT(string val)
+        {
+            if (val != null)
+            {
+                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
+                valIrr = valIrr.Trim();
+
+                if (valIrr != "")
+                {
+                    string[] vtArray = valIrr.Split(' ');
+                    List<string> resultBuilder = new List<string>();
+                    foreach (string vt in vtArray)
+                    {
+                        string vtS = vt;
+                        char negChecker;
+                        // A leading '-' followed by an octal digit returns "#fFn" right away
+                        // instead of converting.
+                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        {
+                            negChecker = vtS[vtS.LastIndexOf("-") + 1];
+                            if (System.Text.RegularExpressions.Regex.IsMatch(negChecker.ToString(), "^[0-7]+$") && vtS.Contains("-"))
+                            {
+                                return "#fFn";
+                            }
+                        }
+                        vtS = new string(vtS.Reverse().ToArray());
+                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        {
+
+                            BigInteger buffer = 0;
+                            for (int i = 0; i < vtS.Length; i++)
+                            {
+                                negChecker = vtS[i];
+                                // Example: "101" is 1*64 + 0*8 + 1 = 65, which becomes 'A'.
+                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(negChecker.ToString()), BigInteger.Pow(8, i));
+                                buffer = BigInteger.Add(buffer, subBuffer);
+                            }
+
+                            // Values above 65535 cannot fit in a single char, so they become '□'
+                            // instead.
+                            if (buffer <= char.MaxValue)
+                            {
+                                char chrX = (char)(ushort)buffer;
+                                resultBuilder.Add(chrX.ToString());
+                            }
+                            else 
+                            {
+                                resultBuilder.Add('□'.ToString());
+                            }
+                        }
+                        else
+                        {
+                            return "#fFp";
+                        }
+                    }
+                    // Characters join with no separator; Trim also removes any whitespace
+                    // characters that the codes produced at either end.
+                    return String.Join("", resultBuilder).Trim();
+                }
+                else
+                {
+                    return "#fFe";
+                }
+            }
+            else
+            {
+                return "#fFe";
+            }
+        }
+
+    }
+}
