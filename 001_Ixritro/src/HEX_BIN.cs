@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+namespace Ixritro
+{
+    /// <summary>
+    /// Converts whitespace-separated hexadecimal tokens to binary, four bits per hex digit,
+    /// keeping a leading minus sign. Returns "#fFe" for null or blank input and "#fFnh", the code
+    /// MainPage checks for this converter, if any token is not hex.
+    /// </summary>
+    public class HEX_BIN
+    {
+        public string HB(string val)
+        {
+            if (val != null)
+            {
+                string valIrr = Regex.Replace(val, @"\t|\n|\r", " ");
+                valIrr = Regex.Replace(valIrr, " {2,}", " ");
+                valIrr = valIrr.Trim();
+                if (valIrr != "")
+                {
+                    string[] vtArray = valIrr.Split(' ');
+                    List<string> resultBuilder = new List<string>();
+                    foreach (string vt in vtArray)
+                    {
+                        string vtS = vt;
+                        bool isNeg = false;
+                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1 && Regex.IsMatch(vtS[1].ToString(), "^[0-9A-Fa-f]$"))
+                        {
+                            vtS = vtS.Substring(1);
+                            isNeg = true;
+                        }
+                        if (Regex.IsMatch(vtS, "^[0-9A-Fa-f]+$"))
+                        {
+                            string perByter = "";
+                            foreach (char hbChr in vtS)
+                            {
+                                perByter += Convert.ToString(Convert.ToInt32(hbChr.ToString(), 16), 2).PadLeft(4, '0');
+                            }
+                            // Strip leading zeros but keep at least one digit, so "0" gives "0"
+                            // and "1F" gives "11111".
+                            while (perByter[0] == '0' && perByter.Length > 1)
+                            {
+                                perByter = perByter.Remove(0, 1);
+                            }
+                            resultBuilder.Add(isNeg ? " -" : " ");
+                            resultBuilder.Add(perByter);
+                        }
+                        else
+                        {
+                            return "#fFnh";
+                        }
+                    }
+                    return String.Join("", resultBuilder).Trim();
+                }
+                else
+                {
+                    return "#fFe";
+                }
+            }
+            else
+            {
+                return "#fFe";
+            }
+        }
+    }
+}
