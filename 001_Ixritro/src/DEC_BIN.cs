@@ -47,16 +47,16 @@ namespace Ixritro
                         // '+'.
                         if (BigInteger.TryParse(mystr, out num))
                         {
-                            // Starts with a trailing space, so each result ends in a space. A zero
-                            // input produces only that space, so 0 gives an empty field.
+                            // Starts with a trailing space, so each result ends in a space. The loop
+                            // runs at least once, so 0 gives "0".
                             string retVal = " ";
-                            while (num != 0)
+                            do
                             {
                                 // Each remainder is prepended, so 6 builds 0, then 10, then 110.
                                 BigInteger remainder = num % 2;
                                 num /= 2;
                                 retVal = retVal.Insert(0, remainder.ToString());
-                            }
+                            } while (num != 0);
 
                             if (flag)
                             {

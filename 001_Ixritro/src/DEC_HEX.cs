@@ -44,10 +44,10 @@ namespace Ixritro
                         }
                         if (BigInteger.TryParse(mystr, out num))
                         {
-                            // Starts empty, unlike DEC_BIN and DEC_OCT, so 0 yields an empty digit
-                            // string.
+                            // Starts empty, unlike DEC_BIN and DEC_OCT; the loop runs at least once,
+                            // so 0 yields "0".
                             string retVal = "";
-                            while (num != 0)
+                            do
                             {
                                 BigInteger remainder = num % 16;
                                 num /= 16;
@@ -77,7 +77,7 @@ namespace Ixritro
                                         retVal = retVal.Insert(0, (remainder).ToString());
                                         break;
                                 }
-                            }
+                            } while (num != 0);
                             // A negative result is a sign plus the magnitude in hex.
                             if (flag)
                             {

@@ -45,16 +45,16 @@ namespace Ixritro
                         if (BigInteger.TryParse(mystr, out num))
                         {
 
-                            // The trailing space separates results. A zero input produces only
-                            // this space, with no digit.
+                            // The trailing space separates results. The loop runs at least once,
+                            // so 0 gives "0".
                             string retVal = " ";
-                            while (num != 0)
+                            do
                             {
                                 // Remainders are prepended, so 64 gives 0, then 00, then 100.
                                 BigInteger remainder = num % 8;
                                 num /= 8;
                                 retVal = retVal.Insert(0, remainder.ToString());
-                            }
+                            } while (num != 0);
 
                             if (flag)
                             {

@@ -53,9 +53,8 @@ namespace Ixritro
                             // The seed space ends up after the digits because each new digit is
                             // inserted in front; it becomes the separator before the next token.
                             string hexBuilder = " ";
-                            // A value of zero skips the loop, so "0" yields only the separator and
-                            // no digit.
-                            while (buffer > 0)
+                            // The loop runs at least once, so a value of zero yields "0".
+                            do
                             {
                                 // Digits come out least significant first, hence Insert at
                                 // position 0; e.g. 255 gives 15 then 15, producing "FF ".
@@ -85,7 +84,7 @@ namespace Ixritro
                                         hexBuilder = hexBuilder.Insert(0, num.ToString());
                                         break;
                                 }
-                            }
+                            } while (buffer > 0);
 
                             // The minus goes straight before the digits because the separator sits
                             // after each token, not before it.

@@ -16,10 +16,10 @@ namespace Ixritro.Tests
         }
 
         [Theory]
-        // Several tokens, one of them negative by the sign rule.
-        [InlineData("DEC_BIN", "6 -5", "110  -101")]
-        [InlineData("DEC_OCT", "64 -9", "100  -11")]
-        [InlineData("DEC_HEX", "255 -26", "FF -1A")]
+        // Several tokens, one of them negative by the sign rule; zero gives "0".
+        [InlineData("DEC_BIN", "5 0 -7", "101  0  -111")]
+        [InlineData("DEC_OCT", "64 -9 0", "100  -11  0")]
+        [InlineData("DEC_HEX", "255 -26 0", "FF -1A 0")]
         [InlineData("BIN_DEC", "110\t-101", "6 -5")]
         [InlineData("BIN_HEX", "11111 -1010", "1F -A")]
         [InlineData("BIN_OCT", "1010 -111", "12 -7")]
@@ -28,7 +28,7 @@ namespace Ixritro.Tests
         [InlineData("HEX_OCT", "FF -F 8", "377 -17 10")]
         [InlineData("OCT_DEC", "17 -10", "15 -8")]
         [InlineData("OCT_BIN", "17 -5", "1111 -101")]
-        [InlineData("OCT_HEX", "377 -17", "FF -F")]
+        [InlineData("OCT_HEX", "377 -17 0", "FF -F 0")]
         // Text: codes to characters and back, with codes above FFFF shown as a box.
         [InlineData("DEC_TXT", "72  105 70000", "Hi□")]
         [InlineData("BIN_TXT", "1001000 1101001 10000000000000000", "Hi□")]
