@@ -6,6 +6,8 @@ using AdRequest = Android.Gms.Ads.AdRequest;
 using AdSize = Android.Gms.Ads.AdSize;
 using Ixritro.Droid;
 
+[assembly: ExportRenderer(typeof(Ixritro.AdmobControl), typeof(AdMobRenderer))]
+
 namespace Ixritro.Droid
 {
     public class AdMobRenderer : ViewRenderer<Ixritro.AdmobControl, AdView>

@@ -8,6 +8,8 @@ using System.ComponentModel;
 using Android.Content;
 using Ixritro.Droid;
 
+[assembly: ExportRenderer(typeof(Ixritro.DpButton), typeof(DpButtonRenderer))]
+
 namespace Ixritro.Droid
 {
     public class DpButtonRenderer : ButtonRenderer

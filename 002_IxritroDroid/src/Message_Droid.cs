@@ -2,6 +2,8 @@ using Android.App;
 using Android.Widget;
 using Ixritro.Droid;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Message_Droid))]
+
 namespace Ixritro.Droid
 {
     public class Message_Droid : IToastMessage
