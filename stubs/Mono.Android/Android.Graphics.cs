@@ -1,5 +1,5 @@
 // Stand-in for Android's Android.Graphics and Android.Graphics.Drawables: colours, and
-// drawables that keep what they were made with, since nothing draws them here.
+// drawables that nothing draws here; a ripple keeps its colour.
 using System;
 using System.Globalization;
 using Android.Content.Res;
@@ -37,10 +37,7 @@ namespace Android.Graphics.Drawables
     {
         public PaintDrawable(Android.Graphics.Color color)
         {
-            Color = color;
         }
-
-        public Android.Graphics.Color Color { get; }
     }
 
     public class RippleDrawable : Drawable
@@ -48,11 +45,8 @@ namespace Android.Graphics.Drawables
         public RippleDrawable(ColorStateList color, Drawable content, Drawable mask)
         {
             Color = color;
-            Content = content;
         }
 
         public ColorStateList Color { get; }
-
-        public Drawable Content { get; }
     }
 }

@@ -160,13 +160,10 @@ namespace Xamarin.Forms.Platform.Android
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        public ElementChangedEventArgs(TElement newElement)
         {
-            OldElement = oldElement;
             NewElement = newElement;
         }
-
-        public TElement OldElement { get; }
 
         public TElement NewElement { get; }
     }
@@ -183,10 +180,9 @@ namespace Xamarin.Forms.Platform.Android
 
         public void SetElement(VisualElement element)
         {
-            TView oldElement = Element;
             Element = (TView)element;
             Element.PropertyChanged += (sender, e) => OnElementPropertyChanged(sender, e);
-            OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, Element));
+            OnElementChanged(new ElementChangedEventArgs<TView>(Element));
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
