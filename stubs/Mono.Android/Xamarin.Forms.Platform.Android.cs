@@ -138,11 +138,13 @@ namespace Xamarin.Forms.Platform.Android
                 Console.WriteLine($"{alert.Title}: {alert.Message} [{alert.Cancel}]");
                 alert.SetResult(false);
             }, page);
-            // The next line of standard input is the choice, as a tap on one of the sheet's buttons.
+            // The next line of standard input is the choice, as a tap on one of the sheet's buttons;
+            // a line that names none of them cancels the sheet.
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (sender, sheet) =>
             {
                 Console.WriteLine($"{sheet.Title}: {string.Join(" ", sheet.Buttons)} [{sheet.Cancel}]");
-                sheet.SetResult(Console.ReadLine()?.Trim());
+                string choice = Console.ReadLine()?.Trim();
+                sheet.SetResult(sheet.Buttons.Contains(choice) ? choice : sheet.Cancel);
             }, page);
             List<VisualElement> elements = new[] { page }.Concat(page.Descendants()).OfType<VisualElement>().ToList();
             foreach (VisualElement element in elements)
