@@ -3,7 +3,6 @@
 // device's screen, gives each element with a registered renderer its renderer, lays the page
 // out, and answers the page's alerts and action sheets on the console.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -146,13 +145,9 @@ namespace Xamarin.Forms.Platform.Android
                 string choice = Console.ReadLine()?.Trim();
                 sheet.SetResult(sheet.Buttons.Contains(choice) ? choice : sheet.Cancel);
             }, page);
-            List<VisualElement> elements = new[] { page }.Concat(page.Descendants()).OfType<VisualElement>().ToList();
-            foreach (VisualElement element in elements)
+            foreach (VisualElement element in new[] { page }.Concat(page.Descendants()).OfType<VisualElement>())
             {
                 element.IsPlatformEnabled = true;
-            }
-            foreach (VisualElement element in elements)
-            {
                 Platform.CreateRenderer(element, this);
             }
             var metrics = Resources.DisplayMetrics;
