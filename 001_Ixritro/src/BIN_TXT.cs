@@ -79,9 +79,8 @@ namespace Ixritro
                             return "#fFp";
                         }
                     }
-                    // No spaces are inserted, so the characters join directly. Trim can remove
-                    // whitespace characters produced at either end.
-                    return string.Join("", returnList).Trim();
+                    // No spaces are inserted, so the characters join directly.
+                    return string.Join("", returnList);
                 }
                 else
                 {

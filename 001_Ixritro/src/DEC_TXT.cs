@@ -59,9 +59,8 @@ namespace Ixritro
                             return "#fFp";
                         }
                     }
-                    // string.Join over chars concatenates them; Trim can remove whitespace
-                    // characters at the ends.
-                    return string.Join("", returnList).Trim();
+                    // string.Join over chars concatenates them.
+                    return string.Join("", returnList);
                 }
                 else
                 {

@@ -49,7 +49,7 @@ namespace Ixritro
                             return "#fFp";
                         }
                     }
-                    return String.Join("", resultBuilder).Trim();
+                    return String.Join("", resultBuilder);
                 }
                 else
                 {

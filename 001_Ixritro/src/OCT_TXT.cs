@@ -66,9 +66,8 @@ namespace Ixritro
                             return "#fFp";
                         }
                     }
-                    // Characters join with no separator; Trim also removes any whitespace
-                    // characters that the codes produced at either end.
-                    return String.Join("", resultBuilder).Trim();
+                    // Characters join with no separator.
+                    return String.Join("", resultBuilder);
                 }
                 else
                 {

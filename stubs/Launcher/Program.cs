@@ -12,7 +12,7 @@ Page page = Application.Current.MainPage;
 
 void PrintScreen() => Console.WriteLine(
     $"screen: [{page.FindByName<Button>("input_btn").Text}] -> [{page.FindByName<Button>("output_btn").Text}]"
-    + $" | input: {page.FindByName<Editor>("inputEditor").Text} | result: {page.FindByName<Label>("outputEditor").Text?.Trim()}");
+    + $" | input: {page.FindByName<Editor>("inputEditor").Text} | result: {page.FindByName<Label>("outputEditor").Text?.TrimEnd()}");
 
 PrintScreen();
 string line;
