@@ -24,9 +24,9 @@ namespace Ixritro.Droid
 
             if (control != null && element != null)
             {
-                // Px is used because ToScaledPixel already gives scaled pixels; sp would scale
-                // again.
-                control.SetTextSize(Android.Util.ComplexUnitType.Px, Element.Font.ToScaledPixel());
+                // Dip is used because ToScaledPixel gives a size in device-independent units, not
+                // pixels; unlike sp, dp does not follow the user's font scale.
+                control.SetTextSize(Android.Util.ComplexUnitType.Dip, Element.Font.ToScaledPixel());
             }
         }
         protected override void OnElementChanged(ElementChangedEventArgs<Button> e)

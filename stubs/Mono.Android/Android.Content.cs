@@ -66,6 +66,7 @@ namespace Android.Util
 
     public enum ComplexUnitType
     {
-        Px = 0
+        Px = 0,
+        Dip = 1
     }
 }

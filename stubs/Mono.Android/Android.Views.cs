@@ -60,7 +60,7 @@ namespace Android.Widget
 
         public void SetTextSize(ComplexUnitType unit, float size)
         {
-            TextSize = size;
+            TextSize = unit == ComplexUnitType.Dip ? size * Resources.DisplayMetrics.Density : size;
         }
     }
 

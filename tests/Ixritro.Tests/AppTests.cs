@@ -192,7 +192,7 @@ namespace Ixritro.Tests
                 Assert.Equal(AColor.ParseColor(button.rippleColor), ripple.Color.DefaultColor);
             }
             var convert = screen.Page.FindByName<DpButton>("convert_btn");
-            Assert.Equal(117, screen.Renderer<DpButtonRenderer>(convert).Control.TextSize);
+            Assert.Equal(117 * 3, screen.Renderer<DpButtonRenderer>(convert).Control.TextSize);
         }
 
         [Fact]
