@@ -31,7 +31,7 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        bool flag = false;
+                        bool isNeg = false;
                         // A leading '-' counts as a sign only when it is the first character and
                         // is followed by a binary digit. Any other dash leaves the token invalid.
                         if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
@@ -45,7 +45,7 @@ namespace Ixritro
                                 {
                                     mystr = mystr.Replace("-", string.Empty);
                                 }
-                                flag = true;
+                                isNeg = true;
                             }
                         }
 
@@ -69,7 +69,7 @@ namespace Ixritro
                                 sum = sum + temp;
                             }
 
-                            if (flag)
+                            if (isNeg)
                             {
                                 // The sign goes in its own list entry; a positive value gets a
                                 // single space separator instead.

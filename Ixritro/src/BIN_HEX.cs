@@ -36,7 +36,7 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        bool flag = false;
+                        bool isNeg = false;
                         // The sign rule matches BIN_DEC: a first-position '-' followed by 0 or 1
                         // marks the token negative, and all dashes are removed.
                         if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
@@ -48,7 +48,7 @@ namespace Ixritro
                                 {
                                     mystr = mystr.Replace("-", string.Empty);
                                 }
-                                flag = true;
+                                isNeg = true;
                             }
                         }
 
@@ -91,7 +91,7 @@ namespace Ixritro
                             }
                             // Negative values are written as a sign plus the magnitude, not as
                             // two's complement.
-                            if (flag)
+                            if (isNeg)
                             {
                                 returnList.Add(" -");
                                 returnList.Add(mystr2.ToString());

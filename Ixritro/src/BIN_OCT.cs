@@ -35,7 +35,7 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        bool flag = false;
+                        bool isNeg = false;
                         // A leading '-' followed by a binary digit marks a negative token, and
                         // every dash in it is then removed.
                         if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
@@ -47,7 +47,7 @@ namespace Ixritro
                                 {
                                     mystr = mystr.Replace("-", string.Empty);
                                 }
-                                flag = true;
+                                isNeg = true;
                             }
                         }
 
@@ -86,7 +86,7 @@ namespace Ixritro
                             {
                                 mystr2 = mystr2.Remove(0, 1);
                             }
-                            if (flag)
+                            if (isNeg)
                             {
                                 returnList.Add(" -");
                                 returnList.Add(mystr2.ToString());

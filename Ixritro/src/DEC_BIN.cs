@@ -27,7 +27,7 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        bool flag = false;
+                        bool isNeg = false;
                         BigInteger num;
                         // A leading '-' followed by a digit marks the token negative, and every
                         // dash is removed before parsing.
@@ -40,7 +40,7 @@ namespace Ixritro
                                 {
                                     mystr = mystr.Replace("-", string.Empty);
                                 }
-                                flag = true;
+                                isNeg = true;
                             }
                         }
                         // TryParse is culture-dependent and also accepts forms such as a leading
@@ -58,7 +58,7 @@ namespace Ixritro
                                 retVal = retVal.Insert(0, remainder.ToString());
                             } while (num != 0);
 
-                            if (flag)
+                            if (isNeg)
                             {
                                 returnList.Add(" -");
                                 returnList.Add(retVal);

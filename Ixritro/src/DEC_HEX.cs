@@ -26,10 +26,10 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        bool flag = false;
+                        bool isNeg = false;
                         BigInteger num;
                         // Sign handling matches DEC_BIN: a first-position '-' followed by a digit
-                        // sets the flag, and every dash is removed.
+                        // sets isNeg, and every dash is removed.
                         if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
                         {
                             bool check_char = BigInteger.TryParse(mystr[mystr.LastIndexOf("-") + 1].ToString(), out num);
@@ -39,7 +39,7 @@ namespace Ixritro
                                 {
                                     mystr = mystr.Replace("-", string.Empty);
                                 }
-                                flag = true;
+                                isNeg = true;
                             }
                         }
                         if (BigInteger.TryParse(mystr, out num))
@@ -79,7 +79,7 @@ namespace Ixritro
                                 }
                             } while (num != 0);
                             // A negative result is a sign plus the magnitude in hex.
-                            if (flag)
+                            if (isNeg)
                             {
                                 returnList.Add(" -");
                                 returnList.Add(retVal);

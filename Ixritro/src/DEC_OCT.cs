@@ -26,9 +26,9 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        bool flag = false;
+                        bool isNeg = false;
                         BigInteger num;
-                        // Same sign rule as DEC_BIN: the flag is set and all dashes are stripped
+                        // Same sign rule as DEC_BIN: isNeg is set and all dashes are stripped
                         // when a digit follows the leading '-'.
                         if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
                         {
@@ -39,7 +39,7 @@ namespace Ixritro
                                 {
                                     mystr = mystr.Replace("-", string.Empty);
                                 }
-                                flag = true;
+                                isNeg = true;
                             }
                         }
                         if (BigInteger.TryParse(mystr, out num))
@@ -56,7 +56,7 @@ namespace Ixritro
                                 retVal = retVal.Insert(0, remainder.ToString());
                             } while (num != 0);
 
-                            if (flag)
+                            if (isNeg)
                             {
                                 returnList.Add(" -");
                                 returnList.Add(retVal);
