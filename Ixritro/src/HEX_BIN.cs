@@ -15,26 +15,26 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
-                if (valIrr != "")
+                string cleanString = Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
+                if (cleanString != "")
                 {
-                    string[] vtArray = valIrr.Split(' ');
+                    string[] splitStr = cleanString.Split(' ');
                     List<string> resultBuilder = new List<string>();
-                    foreach (string vt in vtArray)
+                    foreach (string str in splitStr)
                     {
-                        string vtS = vt;
+                        string mystr = str;
                         bool isNeg = false;
-                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1 && Regex.IsMatch(vtS[1].ToString(), "^[0-9A-Fa-f]$"))
+                        if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1 && Regex.IsMatch(mystr[1].ToString(), "^[0-9A-Fa-f]$"))
                         {
-                            vtS = vtS.Substring(1);
+                            mystr = mystr.Substring(1);
                             isNeg = true;
                         }
-                        if (Regex.IsMatch(vtS, "^[0-9A-Fa-f]+$"))
+                        if (Regex.IsMatch(mystr, "^[0-9A-Fa-f]+$"))
                         {
                             string perByter = "";
-                            foreach (char hbChr in vtS)
+                            foreach (char hbChr in mystr)
                             {
                                 perByter += Convert.ToString(Convert.ToInt32(hbChr.ToString(), 16), 2).PadLeft(4, '0');
                             }

@@ -16,24 +16,24 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
-                if (valIrr != "")
+                string cleanString = Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
+                if (cleanString != "")
                 {
-                    string[] vtArray = valIrr.Split(' ');
+                    string[] splitStr = cleanString.Split(' ');
                     List<string> resultBuilder = new List<string>();
-                    foreach (string vtS in vtArray)
+                    foreach (string mystr in splitStr)
                     {
                         // A leading '-' followed by a hex digit returns "#fFn" right away, as in
                         // OCT_TXT.
-                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1 && Regex.IsMatch(vtS[1].ToString(), "^[0-9A-Fa-f]$"))
+                        if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1 && Regex.IsMatch(mystr[1].ToString(), "^[0-9A-Fa-f]$"))
                         {
                             return "#fFn";
                         }
-                        if (Regex.IsMatch(vtS, "^[0-9A-Fa-f]+$"))
+                        if (Regex.IsMatch(mystr, "^[0-9A-Fa-f]+$"))
                         {
-                            BigInteger buffer = BigInteger.Parse("0" + vtS, NumberStyles.AllowHexSpecifier);
+                            BigInteger buffer = BigInteger.Parse("0" + mystr, NumberStyles.AllowHexSpecifier);
                             // Values above FFFF cannot fit in a single char, so they become '□'.
                             if (buffer <= char.MaxValue)
                             {

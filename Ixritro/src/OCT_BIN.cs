@@ -30,30 +30,30 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                string cleanString = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
                 // Runs of spaces collapse to one so the later split on a single space yields no
                 // empty tokens.
-                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
+                cleanString = System.Text.RegularExpressions.Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
 
-                if (valIrr != "")
+                if (cleanString != "")
                 {
-                    string[] vtArray = valIrr.Split(' ');
+                    string[] splitStr = cleanString.Split(' ');
                     List<string> resultBuilder = new List<string>();
-                    foreach (string vt in vtArray)
+                    foreach (string str in splitStr)
                     {
-                        string vtS = vt;
+                        string mystr = str;
                         bool isNeg = false;
                         // A token counts as negative only when its sole '-' is the first character
                         // and a digit follows, e.g. "-17"; "1-7" stays as it is and fails the
                         // digit check.
-                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1)
                         {
-                            if (System.Text.RegularExpressions.Regex.IsMatch(vtS[vtS.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
+                            if (System.Text.RegularExpressions.Regex.IsMatch(mystr[mystr.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
                             {
-                                while (vtS.Contains("-"))
+                                while (mystr.Contains("-"))
                                 {
-                                    vtS = vtS.Replace("-", string.Empty);
+                                    mystr = mystr.Replace("-", string.Empty);
                                 }
                                 isNeg = true;
                             }
@@ -61,14 +61,12 @@ namespace Ixritro
 
                         // Any token that is not purely octal digits aborts the whole conversion
                         // with "#fFp" rather than skipping that token.
-                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        if (System.Text.RegularExpressions.Regex.IsMatch(mystr, "^[0-7]+$"))
                         {
-
-                            char[] vtArrayArray = vtS.ToCharArray();
 
                             string perByter = "";
 
-                            foreach (char obChr in vtArrayArray)
+                            foreach (char obChr in mystr)
                             {
                                 try
                                 {

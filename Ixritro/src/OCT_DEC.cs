@@ -15,26 +15,26 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
-                if (valIrr != "")
+                string cleanString = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = System.Text.RegularExpressions.Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
+                if (cleanString != "")
                 {
-                    string[] vtArray = valIrr.Split(' ');
+                    string[] splitStr = cleanString.Split(' ');
                     List<string> resultBuilder = new List<string>();
-                    foreach (string vt in vtArray)
+                    foreach (string str in splitStr)
                     {
-                        string vtS = vt;
+                        string mystr = str;
                         bool isNeg = false;
                         // Same negative rule as the binary converter: a single leading '-'
                         // followed by an octal digit.
-                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1)
                         {
-                            if (System.Text.RegularExpressions.Regex.IsMatch(vtS[vtS.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
+                            if (System.Text.RegularExpressions.Regex.IsMatch(mystr[mystr.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
                             {
-                                while (vtS.Contains("-"))
+                                while (mystr.Contains("-"))
                                 {
-                                    vtS = vtS.Replace("-", string.Empty);
+                                    mystr = mystr.Replace("-", string.Empty);
                                 }
                                 isNeg = true;
                             }
@@ -42,15 +42,15 @@ namespace Ixritro
 
                         // Reversing puts the least significant digit at index 0, so its weight is
                         // 8 to the power of its index.
-                        vtS = new string(vtS.Reverse().ToArray());
-                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        mystr = new string(mystr.Reverse().ToArray());
+                        if (System.Text.RegularExpressions.Regex.IsMatch(mystr, "^[0-7]+$"))
                         {
                             BigInteger buffer = 0;
-                            for(int i = 0; i < vtS.Length; i++)
+                            for(int i = 0; i < mystr.Length; i++)
                             {
                                 // Worked example: "17" reversed is "71", giving 7*8^0 + 1*8^1 =
                                 // 15.
-                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(vtS[i].ToString()), BigInteger.Pow(8, i));
+                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(mystr[i].ToString()), BigInteger.Pow(8, i));
                                 buffer = BigInteger.Add(buffer, subBuffer);
                             }
                             if (isNeg)

@@ -15,38 +15,38 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
+                string cleanString = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = System.Text.RegularExpressions.Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
 
-                if (valIrr != "")
+                if (cleanString != "")
                 {
-                    string[] vtArray = valIrr.Split(' ');
+                    string[] splitStr = cleanString.Split(' ');
                     List<string> resultBuilder = new List<string>();
-                    foreach (string vt in vtArray)
+                    foreach (string str in splitStr)
                     {
-                        string vtS = vt;
+                        string mystr = str;
                         bool isNeg = false;
-                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1)
                         {
-                            if (System.Text.RegularExpressions.Regex.IsMatch(vtS[vtS.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
+                            if (System.Text.RegularExpressions.Regex.IsMatch(mystr[mystr.LastIndexOf("-") + 1].ToString(), "^[0-7]+$"))
                             {
-                                while (vtS.Contains("-"))
+                                while (mystr.Contains("-"))
                                 {
-                                    vtS = vtS.Replace("-", string.Empty);
+                                    mystr = mystr.Replace("-", string.Empty);
                                 }
                                 isNeg = true;
                             }
                         }
 
                         // Reversed so the digit at index i carries weight 8^i.
-                        vtS = new string(vtS.Reverse().ToArray());
-                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        mystr = new string(mystr.Reverse().ToArray());
+                        if (System.Text.RegularExpressions.Regex.IsMatch(mystr, "^[0-7]+$"))
                         {
                             BigInteger buffer = 0;
-                            for(int i = 0; i < vtS.Length; i++)
+                            for(int i = 0; i < mystr.Length; i++)
                             {
-                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(vtS[i].ToString()), BigInteger.Pow(8, i));
+                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(mystr[i].ToString()), BigInteger.Pow(8, i));
                                 buffer = BigInteger.Add(buffer, subBuffer);
                             }
 

@@ -14,36 +14,36 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
+                string cleanString = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = System.Text.RegularExpressions.Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
 
-                if (valIrr != "")
+                if (cleanString != "")
                 {
-                    string[] vtArray = valIrr.Split(' ');
+                    string[] splitStr = cleanString.Split(' ');
                     List<string> resultBuilder = new List<string>();
-                    foreach (string vt in vtArray)
+                    foreach (string str in splitStr)
                     {
-                        string vtS = vt;
+                        string mystr = str;
                         char negChecker;
                         // A leading '-' followed by an octal digit returns "#fFn" right away
                         // instead of converting.
-                        if (vtS.LastIndexOf("-") == 0 && vtS.Length > 1)
+                        if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1)
                         {
-                            negChecker = vtS[vtS.LastIndexOf("-") + 1];
-                            if (System.Text.RegularExpressions.Regex.IsMatch(negChecker.ToString(), "^[0-7]+$") && vtS.Contains("-"))
+                            negChecker = mystr[mystr.LastIndexOf("-") + 1];
+                            if (System.Text.RegularExpressions.Regex.IsMatch(negChecker.ToString(), "^[0-7]+$") && mystr.Contains("-"))
                             {
                                 return "#fFn";
                             }
                         }
-                        vtS = new string(vtS.Reverse().ToArray());
-                        if (System.Text.RegularExpressions.Regex.IsMatch(vtS, "^[0-7]+$"))
+                        mystr = new string(mystr.Reverse().ToArray());
+                        if (System.Text.RegularExpressions.Regex.IsMatch(mystr, "^[0-7]+$"))
                         {
 
                             BigInteger buffer = 0;
-                            for (int i = 0; i < vtS.Length; i++)
+                            for (int i = 0; i < mystr.Length; i++)
                             {
-                                negChecker = vtS[i];
+                                negChecker = mystr[i];
                                 // Example: "101" is 1*64 + 0*8 + 1 = 65, which becomes 'A'.
                                 BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(negChecker.ToString()), BigInteger.Pow(8, i));
                                 buffer = BigInteger.Add(buffer, subBuffer);

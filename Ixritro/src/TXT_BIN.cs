@@ -14,17 +14,17 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
+                string cleanString = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = System.Text.RegularExpressions.Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
 
-                if (valIrr != "")
+                if (cleanString != "")
                 {
                     List<string> resultBuilder = new List<string>();
                     string numSum = "";
                     // Whitespace is normalised first, so a tab or newline in the input is encoded
                     // as a space (32).
-                    foreach (char chr in valIrr)
+                    foreach (char chr in cleanString)
                     {
                         string perChar = " ";
                         BigInteger num = BigInteger.Parse(((long)chr).ToString());

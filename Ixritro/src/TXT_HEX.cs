@@ -15,15 +15,15 @@ namespace Ixritro
         {
             if (val != null)
             {
-                string valIrr = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
-                valIrr = System.Text.RegularExpressions.Regex.Replace(valIrr, " {2,}", " ");
-                valIrr = valIrr.Trim();
+                string cleanString = System.Text.RegularExpressions.Regex.Replace(val, @"\t|\n|\r", " ");
+                cleanString = System.Text.RegularExpressions.Regex.Replace(cleanString, " {2,}", " ");
+                cleanString = cleanString.Trim();
 
-                if (valIrr != "")
+                if (cleanString != "")
                 {
                     List<string> resultBuilder = new List<string>();
                     string numSum = "";
-                    foreach (char chr in valIrr)
+                    foreach (char chr in cleanString)
                     {
                         BigInteger num = BigInteger.Parse(((int)chr).ToString());
                         string hexBuilder = " ";
