@@ -64,18 +64,18 @@ namespace Ixritro
                             List<string> tempList = new List<string>();
                             for (int i = 0; i < mystr.Length; i = i + 4)
                             {
-                                string str2 = mystr.Substring(i, 4);
-                                tempList.Add(str2);
+                                string slice = mystr.Substring(i, 4);
+                                tempList.Add(slice);
                             }
                             
-                            string mystr2 = "";
+                            string hexStr = "";
                             foreach (string tempStr in tempList)
                             {
                                 try
                                 {
                                     // Every slice contains only 0 and 1 and is four characters
                                     // long, so the lookup always finds a key.
-                                    mystr2 = mystr2 + bhDictionary[tempStr.Trim()];
+                                    hexStr = hexStr + bhDictionary[tempStr.Trim()];
 
                                 }
                                 catch (KeyNotFoundException)
@@ -85,21 +85,21 @@ namespace Ixritro
                             }
                             // Strips leading zero digits but keeps at least one, so "0000" gives
                             // "0" and "00011111" gives "1F".
-                            while (mystr2[0] == '0' && mystr2.Length > 1)
+                            while (hexStr[0] == '0' && hexStr.Length > 1)
                             {
-                                mystr2 = mystr2.Remove(0, 1);
+                                hexStr = hexStr.Remove(0, 1);
                             }
                             // Negative values are written as a sign plus the magnitude, not as
                             // two's complement.
                             if (isNeg)
                             {
                                 returnList.Add(" -");
-                                returnList.Add(mystr2.ToString());
+                                returnList.Add(hexStr);
                             }
                             else
                             {
                                 returnList.Add(" ");
-                                returnList.Add(mystr2.ToString());
+                                returnList.Add(hexStr);
                             }
                         }
                         else

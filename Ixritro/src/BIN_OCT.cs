@@ -62,18 +62,18 @@ namespace Ixritro
                             List<string> tempList = new List<string>();
                             for (int i = 0; i < mystr.Length; i = i + 3)
                             {
-                                string str2 = mystr.Substring(i, 3);
-                                tempList.Add(str2);
+                                string slice = mystr.Substring(i, 3);
+                                tempList.Add(slice);
                             }
                             
-                            string mystr2 = "";
+                            string octStr = "";
                             foreach (string tempStr in tempList)
                             {
                                 try
                                 {
                                     // Slices are always three binary characters, so the lookup
                                     // always finds a key.
-                                    mystr2 = mystr2 + boDictionary[tempStr.Trim()];
+                                    octStr = octStr + boDictionary[tempStr.Trim()];
 
                                 }
                                 catch (KeyNotFoundException)
@@ -82,19 +82,19 @@ namespace Ixritro
                                 }
                             }
                             // Removes leading zeros but leaves a single "0" for an all-zero input.
-                            while(mystr2[0] == '0' && mystr2.Length > 1)
+                            while(octStr[0] == '0' && octStr.Length > 1)
                             {
-                                mystr2 = mystr2.Remove(0, 1);
+                                octStr = octStr.Remove(0, 1);
                             }
                             if (isNeg)
                             {
                                 returnList.Add(" -");
-                                returnList.Add(mystr2.ToString());
+                                returnList.Add(octStr);
                             }
                             else
                             {
                                 returnList.Add(" ");
-                                returnList.Add(mystr2.ToString());
+                                returnList.Add(octStr);
                             }
                         }
                         else

@@ -56,7 +56,7 @@ namespace Ixritro
                                 sum = sum + temp;
                             }
                             tempList.Add(sum);
-                            string mystr2 = "";
+                            string txtStr = "";
                             foreach (BigInteger temp in tempList)
                             {
                                 // Values above 65535 do not fit in a char and become the "□"
@@ -64,15 +64,15 @@ namespace Ixritro
                                 if (temp <= ushort.MaxValue)
                                 {
                                     char ch = (char)temp;
-                                    mystr2 = mystr2 + ch.ToString();
+                                    txtStr = txtStr + ch.ToString();
                                 }
                                 else
                                 {
-                                    mystr2 = mystr2 + "□";
+                                    txtStr = txtStr + "□";
                                 }
                             }
-                            mystr2 = new string(mystr2.Reverse().ToArray());
-                            returnList.Add(mystr2);
+                            txtStr = new string(txtStr.Reverse().ToArray());
+                            returnList.Add(txtStr);
                         }
                         else
                         {

@@ -29,7 +29,7 @@ namespace Ixritro
                         BigInteger num;
                         if ((mystr.LastIndexOf("-")) == 0 && mystr.Length > 1)
                         {
-                            bool check_char = long.TryParse(mystr[mystr.LastIndexOf("-") + 1].ToString(), out var temp_num);
+                            bool check_char = long.TryParse(mystr[mystr.LastIndexOf("-") + 1].ToString(), out _);
                             if (check_char)
                             {   
                                 // This checks the whole cleaned input, so any token with a sign

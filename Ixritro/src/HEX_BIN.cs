@@ -33,19 +33,19 @@ namespace Ixritro
                         }
                         if (Regex.IsMatch(mystr, "^[0-9A-Fa-f]+$"))
                         {
-                            string perByter = "";
+                            string bits = "";
                             foreach (char hbChr in mystr)
                             {
-                                perByter += Convert.ToString(Convert.ToInt32(hbChr.ToString(), 16), 2).PadLeft(4, '0');
+                                bits += Convert.ToString(Convert.ToInt32(hbChr.ToString(), 16), 2).PadLeft(4, '0');
                             }
                             // Strip leading zeros but keep at least one digit, so "0" gives "0"
                             // and "1F" gives "11111".
-                            while (perByter[0] == '0' && perByter.Length > 1)
+                            while (bits[0] == '0' && bits.Length > 1)
                             {
-                                perByter = perByter.Remove(0, 1);
+                                bits = bits.Remove(0, 1);
                             }
                             resultBuilder.Add(isNeg ? " -" : " ");
-                            resultBuilder.Add(perByter);
+                            resultBuilder.Add(bits);
                         }
                         else
                         {

@@ -64,13 +64,13 @@ namespace Ixritro
                         if (System.Text.RegularExpressions.Regex.IsMatch(mystr, "^[0-7]+$"))
                         {
 
-                            string perByter = "";
+                            string bits = "";
 
                             foreach (char obChr in mystr)
                             {
                                 try
                                 {
-                                    perByter += obDictionary[obChr];
+                                    bits += obDictionary[obChr];
                                 }
                                 catch (KeyNotFoundException)
                                 {
@@ -79,9 +79,9 @@ namespace Ixritro
                             }
                             // Strip leading zeros but keep at least one digit, so "0" gives "0"
                             // and "17" gives "1111".
-                            while (perByter[0] == '0' && perByter.Length > 1)
+                            while (bits[0] == '0' && bits.Length > 1)
                             {
-                                perByter = perByter.Remove(0, 1);
+                                bits = bits.Remove(0, 1);
                             }
 
                             if (isNeg)
@@ -89,12 +89,12 @@ namespace Ixritro
                                 // Each token is prefixed with a space or " -" and the final Trim
                                 // removes only the first one.
                                 resultBuilder.Add(" -");
-                                resultBuilder.Add(perByter.ToString());
+                                resultBuilder.Add(bits);
                             }
                             else
                             {
                                 resultBuilder.Add(" ");
-                                resultBuilder.Add(perByter.ToString());
+                                resultBuilder.Add(bits);
                             }
                         }
                         else

@@ -25,13 +25,13 @@ namespace Ixritro
                     foreach (string str in splitStr)
                     {
                         string mystr = str;
-                        char negChecker;
+                        char digit;
                         // A leading '-' followed by an octal digit returns "#fFn" right away
                         // instead of converting.
                         if (mystr.LastIndexOf("-") == 0 && mystr.Length > 1)
                         {
-                            negChecker = mystr[mystr.LastIndexOf("-") + 1];
-                            if (System.Text.RegularExpressions.Regex.IsMatch(negChecker.ToString(), "^[0-7]+$") && mystr.Contains("-"))
+                            digit = mystr[mystr.LastIndexOf("-") + 1];
+                            if (System.Text.RegularExpressions.Regex.IsMatch(digit.ToString(), "^[0-7]+$") && mystr.Contains("-"))
                             {
                                 return "#fFn";
                             }
@@ -43,9 +43,9 @@ namespace Ixritro
                             BigInteger buffer = 0;
                             for (int i = 0; i < mystr.Length; i++)
                             {
-                                negChecker = mystr[i];
+                                digit = mystr[i];
                                 // Example: "101" is 1*64 + 0*8 + 1 = 65, which becomes 'A'.
-                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(negChecker.ToString()), BigInteger.Pow(8, i));
+                                BigInteger subBuffer = BigInteger.Multiply(BigInteger.Parse(digit.ToString()), BigInteger.Pow(8, i));
                                 buffer = BigInteger.Add(buffer, subBuffer);
                             }
 
@@ -53,8 +53,8 @@ namespace Ixritro
                             // instead.
                             if (buffer <= char.MaxValue)
                             {
-                                char chrX = (char)(ushort)buffer;
-                                resultBuilder.Add(chrX.ToString());
+                                char ch = (char)(ushort)buffer;
+                                resultBuilder.Add(ch.ToString());
                             }
                             else 
                             {
