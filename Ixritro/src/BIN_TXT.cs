@@ -52,7 +52,7 @@ namespace Ixritro
                             for (int i = 0; i < mystr.Length; i++)
                             {
                                 char n = mystr[i];
-                                BigInteger temp = BigInteger.Parse(n.ToString()) * BigInteger.Parse(BigInteger.Pow(2, i).ToString());
+                                BigInteger temp = BigInteger.Parse(n.ToString()) * BigInteger.Pow(2, i);
                                 sum = sum + temp;
                             }
                             tempList.Add(sum);

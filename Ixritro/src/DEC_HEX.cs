@@ -53,7 +53,7 @@ namespace Ixritro
                                 num /= 16;
                                 // Remainders 10 to 15 map to the letters A to F; 0 to 9 fall
                                 // through to their decimal text. For example 255 gives F, then FF.
-                                switch ((remainder).ToString())
+                                switch (remainder.ToString())
                                 {
                                     case "10":
                                         retVal = retVal.Insert(0, "A");
@@ -74,7 +74,7 @@ namespace Ixritro
                                         retVal = retVal.Insert(0, "F");
                                         break;
                                     default:
-                                        retVal = retVal.Insert(0, (remainder).ToString());
+                                        retVal = retVal.Insert(0, remainder.ToString());
                                         break;
                                 }
                             } while (num != 0);

@@ -41,7 +41,7 @@ namespace Ixritro
                             }
                             else
                             {
-                                resultBuilder.Add('□'.ToString());
+                                resultBuilder.Add("□");
                             }
                         }
                         else

@@ -103,7 +103,7 @@ namespace Ixritro
                 // space left when the editor was empty or null, and any edge whitespace taken from
                 // the clipboard.
                 var resultVal = currVal + " " + nextVal;
-                inputEditor.Text = resultVal.Trim().ToString();
+                inputEditor.Text = resultVal.Trim();
                 DependencyService.Get<IToastMessage>().DisplayMessage("Pasted");
             }
             else
@@ -123,7 +123,7 @@ namespace Ixritro
             // go to the clipboard.
             if(outputEditor.Text!=null && outputEditor.Text.Trim()!="")
             {
-                await Clipboard.SetTextAsync(outputEditor.Text.Trim().ToString());
+                await Clipboard.SetTextAsync(outputEditor.Text.Trim());
                 DependencyService.Get<IToastMessage>().DisplayMessage("Copied to clipboard");
             }            
             else

@@ -58,7 +58,7 @@ namespace Ixritro
                             }
                             else 
                             {
-                                resultBuilder.Add('□'.ToString());
+                                resultBuilder.Add("□");
                             }
                         }
                         else

@@ -27,7 +27,7 @@ namespace Ixritro
                     foreach (char chr in cleanString)
                     {
                         string perChar = " ";
-                        BigInteger num = BigInteger.Parse(((long)chr).ToString());
+                        BigInteger num = chr;
 
                         // Bits are appended least significant first; the seed space then lands at
                         // the end after the reversal.

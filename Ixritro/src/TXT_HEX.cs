@@ -25,7 +25,7 @@ namespace Ixritro
                     string numSum = "";
                     foreach (char chr in cleanString)
                     {
-                        BigInteger num = BigInteger.Parse(((int)chr).ToString());
+                        BigInteger num = chr;
                         string hexBuilder = " ";
 
                         // Hex digits are appended least significant first and the whole string is

@@ -25,7 +25,7 @@ namespace Ixritro
                     foreach (char chr in cleanString)
                     {
                         string octBuilder = " ";
-                        BigInteger num = BigInteger.Parse(((long)chr).ToString());
+                        BigInteger num = chr;
 
                         // Octal digits are appended least significant first; e.g. 'A' = 65 builds
                         // " 101", which reverses to "101 ".
